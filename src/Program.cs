@@ -516,6 +516,10 @@ namespace ZaldaTia
         private void newProfileButton_Click(object sender, EventArgs e)
         {
             // Only fills the editor; nothing is stored until the settings are saved.
+            // The profile box is cleared so that saving adds the new profile beside the selected one.
+            profileBox.SelectedIndexChanged -= profileBox_SelectedIndexChanged;
+            profileBox.SelectedIndex = -1;
+            profileBox.SelectedIndexChanged += profileBox_SelectedIndexChanged;
             var baseName = GetUniqueProfileName("Nový profil");
             profileNameBox.Text = baseName;
             settingsFoldersList.Items.Clear();
@@ -1955,6 +1959,18 @@ namespace ZaldaTia
             ((System.ComponentModel.ISupportInitialize)(this.waitSecondsInput)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.heroImageBox)).EndInit();
             this.ResumeLayout(false);
+        }
+    }
+
+    // SEKCE: Vstupní bod
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
         }
     }
 }

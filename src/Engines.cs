@@ -216,10 +216,11 @@ namespace ZaldaTia.Engines
         /// </summary>
         public void Compute(string folder, string hashFile)
         {
-            var baseFolder = Path.GetDirectoryName(Path.GetFullPath(hashFile));
+            var fullHashFile = Path.GetFullPath(hashFile);
+            var baseFolder = Path.GetDirectoryName(fullHashFile);
             var files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
                 .Select(Path.GetFullPath)
-                .Where(file => !string.Equals(file, Path.GetFullPath(hashFile), StringComparison.OrdinalIgnoreCase))
+                .Where(file => !string.Equals(file, fullHashFile, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(file => file, StringComparer.OrdinalIgnoreCase)
                 .ToList();
 

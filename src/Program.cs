@@ -176,11 +176,9 @@ namespace ZaldaTia
                     return;
                 }
 
-                // Reading the bytes into memory first leaves the image file itself unlocked.
-                using (var stream = new MemoryStream(File.ReadAllBytes(imagePath)))
-                {
-                    heroImageBox.Image = Image.FromStream(stream);
-                }
+                // Reading the bytes into memory first leaves the image file itself unlocked. The
+                // memory stream stays open, because GDI+ reads from it for as long as the image lives.
+                heroImageBox.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(imagePath)));
             }
             catch
             {

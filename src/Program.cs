@@ -518,8 +518,7 @@ namespace ZaldaTia
             profileBox.SelectedIndexChanged -= profileBox_SelectedIndexChanged;
             profileBox.SelectedIndex = -1;
             profileBox.SelectedIndexChanged += profileBox_SelectedIndexChanged;
-            var baseName = GetUniqueProfileName("Nový profil");
-            profileNameBox.Text = baseName;
+            profileNameBox.Text = GetUniqueProfileName("Nový profil");
             settingsFoldersList.Items.Clear();
             foreach (string folder in Settings.DefaultFolders)
             {

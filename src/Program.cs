@@ -344,39 +344,39 @@ namespace ZaldaTia
         {
             var selectedName = profileBox.SelectedItem?.ToString();
             // Falls back to the first profile when the selected name matches none.
-            var activeProfile = Settings.Profiles.FirstOrDefault(profile => profile.Name == selectedName)
+            var selectedProfile = Settings.Profiles.FirstOrDefault(profile => profile.Name == selectedName)
                 ?? Settings.Profiles.FirstOrDefault();
 
             settingsFoldersList.Items.Clear();
-            if (activeProfile == null)
+            if (selectedProfile == null)
             {
                 return;
             }
 
-            profileNameBox.Text = activeProfile.Name;
+            profileNameBox.Text = selectedProfile.Name;
 
-            foreach (string folder in activeProfile.Folders)
+            foreach (string folder in selectedProfile.Folders)
             {
                 settingsFoldersList.Items.Add(folder);
             }
 
-            if (!string.IsNullOrWhiteSpace(activeProfile.DefaultDrive) && defaultDriveBox.Items.Contains(activeProfile.DefaultDrive))
+            if (!string.IsNullOrWhiteSpace(selectedProfile.DefaultDrive) && defaultDriveBox.Items.Contains(selectedProfile.DefaultDrive))
             {
-                defaultDriveBox.SelectedItem = activeProfile.DefaultDrive;
+                defaultDriveBox.SelectedItem = selectedProfile.DefaultDrive;
             }
             else if (defaultDriveBox.Items.Count > 0)
             {
                 defaultDriveBox.SelectedIndex = 0;
             }
 
-            defaultZipCheckBox.Checked = activeProfile.CreateZipArchive;
-            mirrorModeCheckBox.Checked = activeProfile.UseMirror;
+            defaultZipCheckBox.Checked = selectedProfile.CreateZipArchive;
+            mirrorModeCheckBox.Checked = selectedProfile.UseMirror;
             // Setting NumericUpDown.Value outside its range throws, so saved values are clamped;
             // with Maximum 99 and the default Minimum 0, a stored 250 shows as 99 and -1 as 0.
-            retryCountInput.Value = ClampToNumericUpDown(activeProfile.RetryCount, retryCountInput);
-            waitSecondsInput.Value = ClampToNumericUpDown(activeProfile.WaitSeconds, waitSecondsInput);
-            excludedDirsTextBox.Text = string.Join("; ", activeProfile.ExcludedDirectories ?? new List<string>());
-            excludedFilesTextBox.Text = string.Join("; ", activeProfile.ExcludedFiles ?? new List<string>());
+            retryCountInput.Value = ClampToNumericUpDown(selectedProfile.RetryCount, retryCountInput);
+            waitSecondsInput.Value = ClampToNumericUpDown(selectedProfile.WaitSeconds, waitSecondsInput);
+            excludedDirsTextBox.Text = string.Join("; ", selectedProfile.ExcludedDirectories ?? new List<string>());
+            excludedFilesTextBox.Text = string.Join("; ", selectedProfile.ExcludedFiles ?? new List<string>());
         }
 
         private void UpdateInfoPanels()
